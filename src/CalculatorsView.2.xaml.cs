@@ -8,7 +8,7 @@ namespace TeldaZa
 {
     public partial class CalculatorsView : UserControl
     {
-        internal static string FormatLine(double line) => line >= 0 ? $"+{line:F1}" : $"{line:F1}";
+        internal static string FormatHandicap(double line) => line >= 0 ? $"+{line:F1}" : $"{line:F1}";
 
         private class LoadedMatchRecord
         {
@@ -95,7 +95,7 @@ namespace TeldaZa
             public double YieldPercent { get; set; }
         }
 
-        private static LoadedMarketRow Row(string name) => new()
+        private static LoadedMarketRow CreateEmptyLoadedRow(string name) => new()
         {
             Market = name, Won = "-", WonPercent = "-", OddsCalc = "-",
             YieldPercent = "-", PValue = "-", Sample = "0",

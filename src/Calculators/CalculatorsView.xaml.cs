@@ -230,9 +230,6 @@ namespace TeldaZa
 
         #region Is Statistically Correct Calculations
 
-        private bool _pTestResultsCalculated = false;
-        private double _pTestObservedWinRate = 0;
-
         /// <summary>
         /// Hides results when inputs change
         /// </summary>
