@@ -98,4 +98,19 @@ public class LocalizationHelperTests
         Assert.Equal("Yield %", Strings.Calc_YieldPercent);
         Assert.Equal("Update available: v{0}", Strings.Menu_UpdateAvailable);
     }
+
+    [Fact]
+    public void SetLanguage_SwitchesStringsToThatLanguage()
+    {
+        try
+        {
+            LocalizationHelper.SetLanguage("pt-PT");
+            Assert.Equal("Atualização disponível: v{0}", Strings.Menu_UpdateAvailable);
+        }
+        finally
+        {
+            LocalizationHelper.SetLanguage("en-US");
+        }
+        Assert.Equal("Update available: v{0}", Strings.Menu_UpdateAvailable);
+    }
 }
