@@ -405,11 +405,11 @@ namespace TeldaZa
         {
             double dnbHomeDrawStake = totalWager / drawOdds;
             double dnbHomeStake = totalWager - dnbHomeDrawStake;
-            double dnbHomeOdds = 1 + ((dnbHomeStake * (homeOdds - 1)) / totalWager);
+            double dnbHomeOdds = (dnbHomeStake * homeOdds) / totalWager;
 
             double dnbAwayDrawStake = totalWager / drawOdds;
             double dnbAwayStake = totalWager - dnbAwayDrawStake;
-            double dnbAwayOdds = 1 + ((dnbAwayStake * (awayOdds - 1)) / totalWager);
+            double dnbAwayOdds = (dnbAwayStake * awayOdds) / totalWager;
 
             double dc1xHomeDrawStake = (totalWager * homeOdds) / (homeOdds + drawOdds);
             double dc1xDrawStake = totalWager - dc1xHomeDrawStake;
