@@ -570,7 +570,7 @@ namespace TeldaZa
             TxtAhHandicapApplied.Text = $"{sideName} {handicapText}";
 
             double displayHomeScore = bettingOnHome ? homeScore + adjustedHandicap : homeScore;
-            double displayAwayScore = bettingOnHome ? awayScore : awayScore + (-adjustedHandicap);
+            double displayAwayScore = bettingOnHome ? awayScore : awayScore + adjustedHandicap;
 
             TxtAhAdjustedScore.Text = $"{displayHomeScore:F1} - {displayAwayScore:F1} (from {sideName}'s perspective: {(adjustedDiff >= 0 ? "+" : "")}{adjustedDiff:F2})";
 
