@@ -8,7 +8,7 @@ namespace TeldaZa
 {
     public partial class CalculatorsView : UserControl
     {
-        internal static string FormatHandicap(double line) => line >= 0 ? $"+{line:F1}" : $"{line:F1}";
+        internal static string FormatHandicap(double line) => line >= 0 ? $"+{Math.Abs(line):F1}" : $"{line:F1}";
 
         private class LoadedMatchRecord
         {

@@ -566,7 +566,7 @@ namespace TeldaZa
                 AhQuarterBreakdown.Visibility = Visibility.Collapsed;
             }
 
-            string handicapText = adjustedHandicap >= 0 ? $"+{adjustedHandicap:F2}" : $"{adjustedHandicap:F2}";
+            string handicapText = adjustedHandicap >= 0 ? $"+{Math.Abs(adjustedHandicap):F2}" : $"{adjustedHandicap:F2}";
             TxtAhHandicapApplied.Text = $"{sideName} {handicapText}";
 
             double displayHomeScore = bettingOnHome ? homeScore + adjustedHandicap : homeScore;
