@@ -525,7 +525,7 @@ namespace TeldaZa
             string formatted;
             if (probability < 0.0001)
             {
-                formatted = probability.ToString("E2");
+                formatted = probability.ToString("E2") + "%";
             }
             else if (probability < 0.01)
             {
