@@ -289,6 +289,7 @@ namespace TeldaZa
                 foreach (var selection in selections)
                 {
                     selection.HedgedStake *= normalizer;
+                    selection.HedgedProfit = selection.HedgedStake * selection.Odds - totalWager;
                 }
             }
         }
