@@ -31,7 +31,8 @@ namespace TeldaZa
 
             var primarySel = selections.Where(s => s.IsPrimary).FirstOrDefault();
             double primaryProfit = primarySel != null ? primarySel.HedgedProfit : dutchProfit;
-            double secondaryProfit = 0.0;
+            var secondarySel = selections.Where(s => s.IsSecondary).FirstOrDefault();
+            double secondaryProfit = secondarySel != null ? secondarySel.HedgedProfit : dutchProfit;
 
             double hedgedROI = (primaryProfit / hedgedTotal) * 100;
 
