@@ -419,7 +419,7 @@ namespace TeldaZa
                     decimalOdds = MalayToDecimal(malay);
                 }
                 else if (!string.IsNullOrWhiteSpace(TxtOddsImpliedProb.Text) &&
-                    double.TryParse(TxtOddsImpliedProb.Text.Replace("%", "").Trim(), out double prob))
+                    TryParseUserDouble(TxtOddsImpliedProb.Text.Replace("%", ""), out double prob))
                 {
                     if (prob > 1) prob = prob / 100;
                     if (prob > 0 && prob < 1)
@@ -456,8 +456,8 @@ namespace TeldaZa
             {
                 var parts = fractional.Split('/');
                 if (parts.Length == 2 &&
-                    double.TryParse(parts[0], out double num) &&
-                    double.TryParse(parts[1], out double den) && den > 0)
+                    TryParseUserDouble(parts[0], out double num) &&
+                    TryParseUserDouble(parts[1], out double den) && den > 0)
                 {
                     return (num / den) + 1;
                 }
@@ -624,7 +624,7 @@ namespace TeldaZa
                     if (string.IsNullOrEmpty(text))
                         continue;
 
-                    if (!double.TryParse(text, out double odds) || odds <= 1)
+                    if (!TryParseUserDouble(text, out double odds) || odds <= 1)
                     {
                         ShowParlayError($"Selection {i + 1}: Please enter valid decimal odds greater than 1.0");
                         return;
