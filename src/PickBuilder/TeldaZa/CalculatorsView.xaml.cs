@@ -327,7 +327,7 @@ namespace TeldaZa
                 double impliedProb = (1.0 / odds);
                 double edge = p - impliedProb;
 
-                double fullKelly = (b * p - loseProb) / b;
+                double fullKelly = (b * p - loseProb) / (b * (p + loseProb));
                 double adjustedKelly = fullKelly * fraction;
 
                 if (adjustedKelly < 0) adjustedKelly = 0;
