@@ -1059,7 +1059,7 @@ namespace TeldaZa
             TxtKellyBankroll.Text = "";
             TxtKellyOdds.Text = "";
             TxtKellyWinProb.Text = "";
-            TxtKellyFraction.Text = "25";
+            TxtKellyFraction.Text = "0.25";
             TxtKellyPushProb.Text = "0.0";
 
             KellyResultsPanel.Visibility = Visibility.Collapsed;
