@@ -1005,7 +1005,7 @@ namespace TeldaZa
                 }
                 else if (pushProb > 0)
                 {
-                    winProb = winProbPercent;
+                    winProb = winProbPercent >= 1 ? winProbPercent / 100.0 : winProbPercent;
                     if (winProb < 0.01) winProb = 0.01;
                     if (winProb > 0.95) winProb = 0.95;
                     noVigNote = "Manual push probability used";
