@@ -1258,7 +1258,7 @@ namespace TeldaZa
 
             try
             {
-                if (dialog.FileName.EndsWith(".xlsx"))
+                if (dialog.FileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase))
                 {
                     ResultsLoader.CreateTemplate(dialog.FileName);
                 }
