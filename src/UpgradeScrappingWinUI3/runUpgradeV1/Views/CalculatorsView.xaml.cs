@@ -1210,14 +1210,6 @@ namespace TeldaZa
 
         private void BtnLoadResultsFile_Click(object sender, RoutedEventArgs e)
         {
-            var dialog = new Microsoft.Win32.OpenFileDialog
-            {
-                Title = "Select Analysis File",
-                Filter = "Excel / CSV Files (*.xlsx;*.csv)|*.xlsx;*.csv|Excel Files (*.xlsx)|*.xlsx|CSV Files (*.csv)|*.csv|All Files (*.*)|*.*",
-                InitialDirectory = ViewContent.GetDefaultDownloadsPath()
-            };
-            if (dialog.ShowDialog() != true) return;
-
             var parseResult = ParseResult;
             if (parseResult == null || parseResult.Statistics.Count == 0)
             {
@@ -1225,6 +1217,14 @@ namespace TeldaZa
                     MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
+
+            var dialog = new Microsoft.Win32.OpenFileDialog
+            {
+                Title = "Select Analysis File",
+                Filter = "Excel / CSV Files (*.xlsx;*.csv)|*.xlsx;*.csv|Excel Files (*.xlsx)|*.xlsx|CSV Files (*.csv)|*.csv|All Files (*.*)|*.*",
+                InitialDirectory = ViewContent.GetDefaultDownloadsPath()
+            };
+            if (dialog.ShowDialog() != true) return;
 
             try
             {
