@@ -31,7 +31,11 @@ namespace TeldaZa
                     }
                 }
             }
-            catch { }
+            catch
+            {
+                _cache = null;
+                return new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            }
             return _cache;
         }
 
