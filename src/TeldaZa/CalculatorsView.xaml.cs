@@ -412,17 +412,17 @@ namespace TeldaZa
             double dnbAwayStake = totalWager - dnbAwayDrawStake;
             double dnbAwayOdds = (dnbAwayStake * awayOdds) / totalWager;
 
-            double dc1xHomeDrawStake = (totalWager * homeOdds) / (homeOdds + drawOdds);
-            double dc1xDrawStake = totalWager - dc1xHomeDrawStake;
-            double dc1xOdds = (dc1xDrawStake * homeOdds) / totalWager;
+            double dc1xDrawStake = (totalWager * homeOdds) / (homeOdds + drawOdds);
+            double dc1xHomeStake = totalWager - dc1xDrawStake;
+            double dc1xOdds = (dc1xHomeStake * homeOdds) / totalWager;
 
-            double dcX2DrawAwayStake = (totalWager * drawOdds) / (drawOdds + awayOdds);
-            double dcX2AwayStake = totalWager - dcX2DrawAwayStake;
-            double dcX2Odds = (dcX2AwayStake * drawOdds) / totalWager;
+            double dcX2AwayStake = (totalWager * drawOdds) / (drawOdds + awayOdds);
+            double dcX2DrawStake = totalWager - dcX2AwayStake;
+            double dcX2Odds = (dcX2DrawStake * drawOdds) / totalWager;
 
-            double dc12HomeAwayStake = (totalWager * homeOdds) / (homeOdds + awayOdds);
-            double dc12AwayStake = totalWager - dc12HomeAwayStake;
-            double dc12Odds = (dc12AwayStake * homeOdds) / totalWager;
+            double dc12AwayStake = (totalWager * homeOdds) / (homeOdds + awayOdds);
+            double dc12HomeStake = totalWager - dc12AwayStake;
+            double dc12Odds = (dc12HomeStake * homeOdds) / totalWager;
 
             TxtDnbHomeOddsResult.Text = $"{dnbHomeOdds:F3}";
             TxtDnbHomeStake.Text = $"${dnbHomeStake:F2}";
@@ -433,16 +433,16 @@ namespace TeldaZa
             TxtDnbAwayDrawStake.Text = $"${dnbAwayDrawStake:F2}";
 
             TxtDc1xOdds.Text = $"{dc1xOdds:F3}";
-            TxtDc1xHomeStake.Text = $"${dc1xDrawStake:F2}";
-            TxtDc1xDrawStake.Text = $"${dc1xHomeDrawStake:F2}";
+            TxtDc1xHomeStake.Text = $"${dc1xHomeStake:F2}";
+            TxtDc1xDrawStake.Text = $"${dc1xDrawStake:F2}";
 
             TxtDcX2Odds.Text = $"{dcX2Odds:F3}";
-            TxtDcX2DrawStake.Text = $"${dcX2AwayStake:F2}";
-            TxtDcX2AwayStake.Text = $"${dcX2DrawAwayStake:F2}";
+            TxtDcX2DrawStake.Text = $"${dcX2DrawStake:F2}";
+            TxtDcX2AwayStake.Text = $"${dcX2AwayStake:F2}";
 
             TxtDc12Odds.Text = $"{dc12Odds:F3}";
-            TxtDc12HomeStake.Text = $"${dc12AwayStake:F2}";
-            TxtDc12AwayStake.Text = $"${dc12HomeAwayStake:F2}";
+            TxtDc12HomeStake.Text = $"${dc12HomeStake:F2}";
+            TxtDc12AwayStake.Text = $"${dc12AwayStake:F2}";
 
             DnbResultsPanel.Visibility = Visibility.Visible;
         }
