@@ -341,7 +341,7 @@ namespace TeldaZa
             double yRange = yMax - yMin;
 
             // Draw vertical axis (Y axis) at the left margin
-            Line xAxis = new Line
+            Line yAxis = new Line
             {
                 X1 = leftMargin,
                 Y1 = topMargin,
@@ -350,7 +350,7 @@ namespace TeldaZa
                 Stroke = ThemeManager.GetBrush("TextPrimaryBrush") ?? Brushes.Black,
                 StrokeThickness = 1
             };
-            canvas.Children.Add(xAxis);
+            canvas.Children.Add(yAxis);
 
             // Draw horizontal grid lines and Y labels
             for (double yValue = yMin; yValue <= yMax; yValue += 20)
