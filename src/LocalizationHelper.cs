@@ -23,7 +23,7 @@ namespace TeldaZa
 
         public static string CurrentLanguage => Thread.CurrentThread.CurrentUICulture.Name;
 
-        private static string SettingsFilePath => Path.Combine(SettingsHelper.DataFolder, "language.txt");
+        private static string LanguageFilePath => Path.Combine(SettingsHelper.DataFolder, "language.txt");
 
         public static void SetLanguage(string cultureCode)
         {
@@ -56,7 +56,7 @@ namespace TeldaZa
             try
             {
                 Directory.CreateDirectory(SettingsHelper.DataFolder);
-                File.WriteAllText(SettingsFilePath, cultureCode);
+                File.WriteAllText(LanguageFilePath, cultureCode);
             }
             catch { }
         }
@@ -65,8 +65,8 @@ namespace TeldaZa
         {
             try
             {
-                if (File.Exists(SettingsFilePath))
-                    return File.ReadAllText(SettingsFilePath).Trim();
+                if (File.Exists(LanguageFilePath))
+                    return File.ReadAllText(LanguageFilePath).Trim();
             }
             catch { }
             return "";
