@@ -574,7 +574,7 @@ namespace TeldaZa
         }
         #endregion
 
-        #region Section 4B: Is Statistically Correct (CSV Load)
+        #region Load & Analyse: CSV Load
 
         /// <summary>
         /// Opens file dialog to load match results CSV
