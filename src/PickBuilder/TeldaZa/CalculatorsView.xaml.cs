@@ -12,7 +12,7 @@ namespace TeldaZa
     /// <summary>
     /// Interaction logic for CalculatorsView.xaml
     /// </summary>
-    public partial class CalculatorsView : System.Windows.Controls.UserControl
+    public partial class CalculatorsView : UserControl
     {
         #region Arbitrage (Dutching) Calculator Methods
 
